@@ -1,0 +1,14 @@
+using UnityEngine;
+using FProgressBar;
+
+
+public class CBWLineCut : MonoBehaviour 
+{
+	public int cutNo;
+
+
+	void Start () 
+	{
+		
+	}
+}
