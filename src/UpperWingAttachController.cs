@@ -18,8 +18,8 @@ public class UpperWingAttachController : MonoBehaviour
 
 	public GameplayController gameplayScript;
 	public CapHoleController capHoleScript;
-	public CutFullStickController cutFullStick1Script;
-	public CutFullStickController cutFullStick2Script;
+	public UWingAttach.CutFullStickController cutFullStick1Script;
+	public UWingAttach.CutFullStickController cutFullStick2Script;
 	public Attach1ItemController capBackScript;
 	public GlueApplyOnStickController glueOnCap;
 	public Attach1ItemController upperSDrag;
