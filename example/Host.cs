@@ -108,8 +108,11 @@ public static class Host
             if (go.tag == "Hint") Engine.Print("  hint: " + go.name);
             var text = go.GetComponent<Text>();
             if (text != null && text.enabled) Engine.Print("  text " + go.name + ": " + text.text);
+            var bar = go.GetComponent<FProgressBar.ProgressBarController>();
+            if (bar != null) Engine.Print("  bar " + go.name + ": " + Math.Round(bar.getValue() * 100) + "%");
             if (!CanTouch(go)) continue;
-            if (go.GetComponent<Button>() != null) Engine.Print("  button " + go.name);
+            var image = go.GetComponent<Image>();
+            if (go.GetComponent<Button>() != null) Engine.Print("  button " + go.name + (image == null ? "" : " (" + (image.overrideSprite ?? image.sprite)?.name + ")"));
             else if (cam != null)
             {
                 var p = cam.WorldToScreenPoint(go.transform.position);

@@ -11,6 +11,8 @@ public static partial class Scenes
         Engine.scenes["Splash"] = Splash;
         Engine.scenes["MainMenu"] = MainMenu;
         Engine.scenes["Gameplay"] = Gameplay;
+        Engine.scenes["AllPluginsDemo"] = AllPluginsDemo;
+        Engine.scenes["Tools"] = Tools;
     }
 
     /// <summary>The objects that the Splash scene keeps through later scenes.</summary>

@@ -26,6 +26,9 @@ public static class Play
         return output.ToString();
     }
 
+    /// <summary>What each command printed: [0] is the start, [i] the i-th command with its echo.</summary>
+    public static string[] Steps(string output) => ("\n" + output).Split("\n> ");
+
     /// <summary>What was printed from the last line equal to "> marker" on.</summary>
     public static string After(string output, string marker)
     {
