@@ -73,7 +73,7 @@ tap Back";
         int next = output.IndexOf("[analytics] Flurry event StickWithMotor-Scene-Load", StringComparison.Ordinal);
         Assert.True(next > 0, output);
         Assert.Contains("[ads] interstitial shown", output.Substring(next));
-        Assert.DoesNotContain("[error]", output.Substring(0, next));
+        Assert.DoesNotContain("[error]", output);
         Assert.Contains("[scene] MainMenu", Play.After(output, "tap Back"));
         Assert.Equal(4, PlayerPrefs.GetInt("GameState"));
     }

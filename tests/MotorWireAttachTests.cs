@@ -49,5 +49,6 @@ tap Back");
         Assert.Contains("[ads] interstitial shown", Play.After(output, "wait 3"));
         Assert.Contains("[analytics] Flurry event StickCut4Box-Scene-Load", output);
         Assert.Equal(2, PlayerPrefs.GetInt("GameState"));
+        Assert.DoesNotContain("[error]", output);
     }
 }

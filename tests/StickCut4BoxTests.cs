@@ -56,7 +56,7 @@ wait 19
         Assert.DoesNotContain("glueApply", output.Substring(early, drag - early));
         int load = output.IndexOf("MainMotorAttach-Scene-Load");
         Assert.True(load > 0, output);
-        Assert.DoesNotContain("[error]", output.Substring(0, load));
+        Assert.DoesNotContain("[error]", output);
         Assert.Contains("[scene] MainMenu", Play.After(output, "tap Back"));
         Assert.Equal(3, UnityEngine.PlayerPrefs.GetInt("GameState"));
     }
