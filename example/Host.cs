@@ -79,7 +79,7 @@ public static class Host
     static GameObject Touchable(string name)
     {
         var go = Find(name, true);
-        if (go == null) Engine.Print("'" + name + "' is not on screen");
+        if (go == null) Engine.Print("'" + name + (Find(name, false) == null ? "' is not on screen" : "' can't be touched now"));
         return go;
     }
 

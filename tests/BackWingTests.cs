@@ -32,12 +32,11 @@ tap Back";
     {
         var output = Play.Run("Gameplay", Play.Prefs("GameState=5"), Steps.Replace(";", "\n"));
 
-        Assert.Contains("'StickPieceRight' is not on screen", output);
+        Assert.Contains("'StickPieceRight' can't be touched now", output);
         int next = output.IndexOf("Flurry event UpperWingAttach-Scene-Load", StringComparison.Ordinal);
         Assert.True(next > 0, output);
         Assert.Contains("[ads] interstitial", output.Substring(next));
-        // What follows the load is the next screen's own start.
-        Assert.DoesNotContain("[error]", output.Substring(0, next));
+        Assert.DoesNotContain("[error]", output);
         Assert.Contains("[scene] MainMenu", Play.After(output, "tap Back"));
         Assert.Equal(6, PlayerPrefs.GetInt("GameState"));
     }

@@ -36,7 +36,7 @@ public class PipeCuttingTests
         Assert.DoesNotContain("[error]", output);
         int m = output.IndexOf("> press stand1RightStick");
         var mistake = output.Substring(m, output.IndexOf("\n> ", m) - m);
-        Assert.Contains("not on screen", mistake);
+        Assert.Contains("can't be touched now", mistake);
         Assert.DoesNotContain("itemPick", mistake);
         var end = output.Substring(output.LastIndexOf("> release"));
         Assert.Contains("[analytics] Flurry event HelicopeterFlying-Scene-Load", end);

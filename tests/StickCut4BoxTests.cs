@@ -51,7 +51,7 @@ wait 19
         var output = Play.Run("Gameplay", Play.Prefs("GameState=2"), commands);
 
         Assert.Equal(2, output.Split("plays stickFall").Length - 1);
-        Assert.Contains("'BoxStick4' is not on screen", output);
+        Assert.Contains("'BoxStick4' can't be touched now", output);
         int early = output.IndexOf("> tap GlueGun"), drag = output.IndexOf("> press GlueGun");
         Assert.DoesNotContain("glueApply", output.Substring(early, drag - early));
         int load = output.IndexOf("MainMotorAttach-Scene-Load");

@@ -83,7 +83,7 @@ tap Back";
 
         var look = Play.After(output, "look");
         Assert.Contains("  rightStick at 772 585", look.Substring(0, look.IndexOf("> press")));
-        Assert.Contains("> press upperStick" + nl + "'upperStick' is not on screen", output);
+        Assert.Contains("> press upperStick" + nl + "'upperStick' can't be touched now", output);
         Assert.Contains("[stars] upperStickStars", output);
         Assert.Contains("[stars] leftStripStars", output);
         Assert.Contains("[analytics] Flurry event BackWing-Scene-Load", output);
