@@ -26,6 +26,11 @@ public static class Host
         if (parts.Length == 0) return !Engine.quit;
         Engine.Print("> " + line.Trim());
         string cmd = parts[0].ToLowerInvariant(), arg = parts.Length > 1 ? parts[1] : null;
+        if ((cmd == "press" || cmd == "tap") && Engine.pressed != null)
+        {
+            Engine.Print("'" + Engine.pressed.name + "' is still held: release it first");
+            return true;
+        }
         try
         {
             switch (cmd)

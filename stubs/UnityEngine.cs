@@ -35,7 +35,6 @@ namespace UnityEngine
 
         public static implicit operator bool(Object o) => o != null;
 
-        public override string ToString() => name;
     }
 
     public sealed class GameObject : Object
@@ -54,7 +53,6 @@ namespace UnityEngine
             Engine.objects.Add(this);
         }
 
-        public GameObject gameObject => this;
         public bool activeSelf => active;
         public bool activeInHierarchy => Alive && active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 
@@ -138,7 +136,6 @@ namespace UnityEngine
     {
         public GameObject gameObject { get; internal set; }
         public Transform transform => gameObject.transform;
-        public string tag { get => gameObject.tag; set => gameObject.tag = value; }
         public T GetComponent<T>() where T : class => gameObject.GetComponent<T>();
     }
 
