@@ -6,17 +6,14 @@ using UnityEngine.UI;
 
 public static class Build
 {
-    public static GameObject Obj(string name, Transform parent = null, float x = 0, float y = 0, bool active = true)
+    public static GameObject Obj(string name, GameObject parent = null, float x = 0, float y = 0, bool active = true)
     {
         var go = new GameObject(name);
-        go.transform.SetParent(parent);
+        go.transform.SetParent(parent?.transform);
         go.transform.localPosition = new Vector3(x, y, 0);
         go.SetActive(active);
         return go;
     }
-
-    public static GameObject Obj(string name, GameObject parent, float x = 0, float y = 0, bool active = true) =>
-        Obj(name, parent?.transform, x, y, active);
 
     public static T Add<T>(this GameObject go) where T : Component, new() => go.AddComponent<T>();
 

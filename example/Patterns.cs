@@ -46,17 +46,8 @@ public static partial class Scenes
         UnityAction showTuttorial, UnityAction onTaskComplete, float seconds = 3f)
     {
         var glue = Obj(name, parent).Add<GlueApplyOnStickController>();
-        var gun = Obj(name + "Gun", glue.gameObject, x, y, false).Sprite().Box(1, 1, false, false);
-        gun.Slide(8, 0);
-        gun.Add<Animator>();
-        var drag = gun.Add<GunDrag>();
-        drag.gunBtn = Obj(name + "GunButton", gun);
-        drag.gunDrop = Obj(name + "Drop", gun, 0, -0.5f, false);
-        drag.targetPosObj = Obj(name + "GunPlace", glue.gameObject, tx, ty, false).Box(0.6f, 0.6f, true);
-        drag.hand = Hint(name + "Hand", glue.gameObject);
-        drag.onGunOnPos.On(glue.glueGunOnPos);
-        drag.onGluApply.On(glue.glueApplied);
-        glue.glueGun = gun;
+        var drag = GlueGun(name + "Gun", glue.gameObject, x, y, tx, ty, glue.glueGunOnPos, glue.glueApplied);
+        glue.glueGun = drag.gameObject;
         glue.glueGunPos2 = Obj(name + "GunEnd", glue.gameObject, tx + 2, ty);
         glue.glueMask = Obj(name + "Mask", glue.gameObject, tx + 1, ty - 0.5f, false);
         var mask = glue.glueMask.Add<TweenScale>();
@@ -65,6 +56,22 @@ public static partial class Scenes
         glue.showTuttorial.On(showTuttorial);
         glue.onTaskComplete.On(onTaskComplete);
         return glue;
+    }
+
+    /// <summary>A glue gun (GunDrag) named <paramref name="name"/> that slides in at (x, y) and is placed at (tx, ty).</summary>
+    public static GunDrag GlueGun(string name, GameObject parent, float x, float y, float tx, float ty, UnityAction onGunOnPos, UnityAction onGluApply)
+    {
+        var gun = Obj(name, parent, x, y, false).Sprite().Box(1, 1, false, false);
+        gun.Slide(8, 0);
+        gun.Add<Animator>();
+        var drag = gun.Add<GunDrag>();
+        drag.gunBtn = Obj(name + "Button", gun);
+        drag.gunDrop = Obj(name + "Drop", gun, 0, -0.5f, false);
+        drag.targetPosObj = Obj(name + "Place", parent, tx, ty, false).Box(0.6f, 0.6f, true);
+        drag.hand = Hint(name + "Hand", parent);
+        drag.onGunOnPos.On(onGunOnPos);
+        drag.onGluApply.On(onGluApply);
+        return drag;
     }
 
     /// <summary>A cutter (CutterDrag) that slides in at (x, y), inactive until a script shows it.</summary>
@@ -96,7 +103,7 @@ public static partial class Scenes
 
     public class StickCutParts
     {
-        public GameObject fallingStick, stick, cutter, combinedStick;
+        public GameObject fallingStick, stick, cutter;
         public StickCut4Box.StickController script;
     }
 
@@ -130,8 +137,8 @@ public static partial class Scenes
             sc.cutterPosesTop[i] = Obj(p + "CutterTop" + i, parts.stick, cutX[i], -0.8f);
             sc.handCutter[i] = Hint(p + "CutterHand" + i, parts.stick);
         }
-        sc.cornerRight = FlyingPiece(p + "CornerRight", parts.stick, 3.5f, 2.5f);
-        sc.cornerLeft = FlyingPiece(p + "CornerLeft", parts.stick, -3.5f, -2.5f);
+        sc.cornerRight = FlyingPiece(p + "CornerRight", parts.stick, 3.5f, 0, 2.5f, 2f);
+        sc.cornerLeft = FlyingPiece(p + "CornerLeft", parts.stick, -3.5f, 0, -2.5f, 2f);
         sc.dustbinScriptCR = Dustbin(p + "DustbinRight", parts.stick, 6f, -3f, sc.cornerRight);
         sc.dustbinScriptCR.onDustbinTaskComplete.On(rCDustbinDone);
         sc.dustbinScriptCL = Dustbin(p + "DustbinLeft", parts.stick, -6f, -3f, sc.cornerLeft);
@@ -152,14 +159,15 @@ public static partial class Scenes
         return parts;
     }
 
-    static GameObject FlyingPiece(string name, GameObject stick, float x, float flyX)
+    /// <summary>A cut-off piece at (x, y) that a script sends flying, turning, to (toX, toY).</summary>
+    public static GameObject FlyingPiece(string name, GameObject parent, float x, float y, float toX, float toY)
     {
-        var piece = Obj(name, stick, x, 0).Sprite();
+        var piece = Obj(name, parent, x, y).Sprite();
         piece.Add<TweenRotation>().enabled = false;
         piece.GetComponent<TweenRotation>().to = new Vector3(0, 0, 90);
         var fly = piece.Add<TweenPosition>();
-        fly.from = new Vector3(x, 0, 0);
-        fly.to = new Vector3(flyX, 2f, 0);
+        fly.from = new Vector3(x, y, 0);
+        fly.to = new Vector3(toX, toY, 0);
         fly.duration = 0.5f;
         fly.enabled = false;
         return piece;

@@ -8,7 +8,7 @@ public static partial class Scenes
     static void Tools()
     {
         Build.Camera();
-        var clean = Obj("cleanTool", (Transform)null, -4f, -3f).Sprite().Box3D(1, 1);
+        var clean = Obj("cleanTool", null, -4f, -3f).Sprite().Box3D(1, 1);
         clean.Slide(0, -5);
         var cd = clean.Add<CleanToolBackDrag>();
         cd.toolButton = Obj("cleanToolButton", clean);
@@ -21,7 +21,7 @@ public static partial class Scenes
         cd.dirtArrows = new GameObject[2];
         for (int i = 0; i < 2; i++)
         {
-            var dirt = Obj("dirt" + (i + 1), (Transform)null, -6f + 3f * i, 1f).Box3D(1, 1, true);
+            var dirt = Obj("dirt" + (i + 1), null, -6f + 3f * i, 1f).Box3D(1, 1, true);
             dirt.Add<SpriteRenderer>().color = new Color(1, 1, 1, 0);
             var info = dirt.Add<CleaningDirtInfo>();
             info.dirtType = 1;
@@ -32,7 +32,7 @@ public static partial class Scenes
         cd.progressBar = ProgressBar("cleanProgress", null, -4f, 4.5f);
         cd.particalStars = Stars("cleanStars", null);
 
-        var unscrew = Obj("unscrewTool", (Transform)null, 5f, -3f).Sprite().Box3D(1, 1);
+        var unscrew = Obj("unscrewTool", null, 5f, -3f).Sprite().Box3D(1, 1);
         var sd = unscrew.Add<ScrewBackToolDrag>();
         sd.toolButton = Obj("unscrewToolButton", unscrew);
         sd.toolCollider = Obj("unscrewToolHead", unscrew, 0, 0, false).Box3D(0.4f, 0.4f, true);
@@ -40,7 +40,7 @@ public static partial class Scenes
         sd.screws = new GameObject[2];
         for (int i = 0; i < 2; i++)
         {
-            var screw = Obj("screw" + (i + 1), (Transform)null, 3.5f + 3f * i, 1f).Sprite().Box3D(0.8f, 0.8f, true);
+            var screw = Obj("screw" + (i + 1), null, 3.5f + 3f * i, 1f).Sprite().Box3D(0.8f, 0.8f, true);
             screw.tag = "screw";
             screw.transform.localRotation = Quaternion.Euler(new Vector3(0, 0, 150));
             screw.Add<ScrewInfo>();

@@ -62,7 +62,7 @@ namespace UnityEngine
             bool parentActive = transform.parent == null || transform.parent.gameObject.activeInHierarchy;
             if (!value)
             {
-                if (parentActive && !Engine.building && Alive) Deactivate(false);
+                if (parentActive && !Engine.building && Alive) Deactivate();
                 active = false;
             }
             else
@@ -84,10 +84,10 @@ namespace UnityEngine
                 if (child.gameObject.activeSelf) child.gameObject.Activate();
         }
 
-        internal void Deactivate(bool quiet)
+        internal void Deactivate()
         {
             foreach (var child in transform.children.ToList())
-                if (child.gameObject.activeSelf) child.gameObject.Deactivate(quiet);
+                if (child.gameObject.activeSelf) child.gameObject.Deactivate();
             foreach (var c in components.OfType<Behaviour>().ToList())
             {
                 if (c is MonoBehaviour m) m.StopAllCoroutines();

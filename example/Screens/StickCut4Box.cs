@@ -63,16 +63,7 @@ public static partial class Scenes
             drag.onStickOnPos.On(i < 3 ? (UnityAction)sc.check3SticksPlaced : sc.stick4OnPos);
         }
 
-        var gun = sc.glueGun = Obj("GlueGun", go, 6f, -3.5f, false).Sprite().Box(1, 1, false, false);
-        gun.Slide(8, 0);
-        gun.Add<Animator>();
-        var gd = gun.Add<GunDrag>();
-        gd.gunBtn = Obj("GlueGunButton", gun);
-        gd.gunDrop = Obj("GlueGunDrop", gun, 0, -0.5f, false);
-        gd.targetPosObj = Obj("GlueGunPlace", go, -3f, 3.98f, false).Box(0.6f, 0.6f, true);
-        gd.hand = Hint("GlueGunHand", go);
-        gd.onGunOnPos.On(sc.glueGunOnPos);
-        gd.onGluApply.On(sc.glueApplied);
+        sc.glueGun = GlueGun("GlueGun", go, 6f, -3.5f, -3f, 3.98f, sc.glueGunOnPos, sc.glueApplied).gameObject;
         sc.glueMask = Obj("GlueMask", go, -0.9f, 3.48f).Sprite().Scale(0, 1);
         var mask = sc.glueMask.Add<TweenScale>();
         mask.from = new Vector3(0, 1, 1);
@@ -111,15 +102,7 @@ public static partial class Scenes
             box.cutterPoses[i] = Obj(n + "CutPlace", b, x, y + 0.8f, false).Box(0.6f, 0.6f, true);
             box.cutterPosesTop[i] = Obj(n + "CutTop", b, x, y - 0.8f);
             box.handCutter[i] = Hint(n + "CutHand", b);
-            var piece = box.pieces[i] = Obj(n + "Corner", b, x + 0.5f * sx, y + 0.5f * sy).Sprite();
-            var spin = piece.Add<TweenRotation>();
-            spin.to = new Vector3(0, 0, 90);
-            spin.enabled = false;
-            var fly = piece.Add<TweenPosition>();
-            fly.from = piece.transform.localPosition;
-            fly.to = new Vector3(4.5f * sx, 3.5f * sy, 0);
-            fly.duration = 0.5f;
-            fly.enabled = false;
+            var piece = box.pieces[i] = FlyingPiece(n + "Corner", b, x + 0.5f * sx, y + 0.5f * sy, 4.5f * sx, 3.5f * sy);
             var d = box.dustbines[i] = Dustbin(n + "Dustbin", b, 0, -4.2f, piece);
             d.onDustbinTaskStart.On(t.enableBoxCutDustbinTuttorial);
             d.onDustbinTaskComplete.On(t.disableBoxCutDustbinTuttorial, ccs.onDustbinTaskComplete);
