@@ -95,6 +95,7 @@ public static class Host
         var button = go.GetComponent<Button>();
         if (button != null && button.enabled)
         {
+            Engine.StartPending();
             button.onClick.Invoke();
             Engine.Frame();
         }

@@ -43,13 +43,15 @@ wait 0.6
 move stripDustbin
 release
 wait 3
-tap Back");
+tap Back
+tap Play");
         var steps = Play.Steps(output);
         Assert.Contains("capCutter at 352 515", steps[6]);
         Assert.DoesNotContain("capBlock1", steps[6]);
         Assert.Contains("capBlock2", steps[6]);
         Assert.Contains("[stars] capStars", steps[8]);
         Assert.Contains("[analytics] Flurry event MotorWireAttach-Scene-Load", Play.After(output, "wait 3"));
+        Assert.Contains("[scene] Gameplay", Play.After(output, "tap Play"));
         Assert.Equal(1, PlayerPrefs.GetInt("GameState"));
         Assert.DoesNotContain("[error]", output);
     }
