@@ -16,6 +16,7 @@ move 667 400
 release
 wait 0.5
 look
+press leftStick
 press rightStick
 move rightStickPlace
 release
@@ -83,6 +84,7 @@ tap Back";
 
         var look = Play.After(output, "look");
         Assert.Contains("  rightStick at 772 585", look.Substring(0, look.IndexOf("> press")));
+        Assert.Contains("> press leftStick" + nl + "'leftStick' can't be touched now", output);
         Assert.Contains("> press upperStick" + nl + "'upperStick' can't be touched now", output);
         Assert.Contains("[stars] upperStickStars", output);
         Assert.Contains("[stars] leftStripStars", output);

@@ -71,7 +71,7 @@ public static partial class Scenes
         s.rightSAttachScript.onComplete.On(s.rightStickAttached);
         s.leftSAttachScript = DragItem(p + "LeftStick", s.gameObject, -6f, 1f, -2f, 0f, t.enableStrawLBackDragTuttorial, t.disableAllTuttorials, colliderByScript: true);
         s.leftSAttachScript.onComplete.On(s.leftStickAttached);
-        s.pipeFLeftScript = DragItem(p + "FrontPipeLeft", s.gameObject, -3f, -2.5f, -3f, -2.5f, Nothing, Nothing);
+        s.pipeFLeftScript = DragItem(p + "FrontPipeLeft", s.gameObject, -3f, -2.5f, -3f, -2.5f, Nothing, Nothing, colliderByScript: true);
         s.pipeFRightScript = DragItem(p + "FrontPipeRight", s.gameObject, 6f, -2.5f, 3f, -2.5f, t.enableStrawFullDragTuttorial, t.disableAllTuttorials);
         s.pipeFRightScript.onComplete.On(s.pipeFROnPos);
         s.pipeFRPos = Obj(p + "FrontPipeRightEnd", s.pipeFRightScript.gameObject, 2.5f, -2.5f);

@@ -35,7 +35,9 @@ public static partial class Scenes
         cs.onTaskComplete.On(c.stickCutComplete);
 
         c.rightStickScript = DragItem("rightStick", root, 1.5f, 3f, 0, -3f, t.enableRightStickDragTuttorial, c.rightStickPlaced);
-        c.leftStickScript = DragItem("leftStick", root, -1.5f, 3f, -5f, -3f, t.enableLeftStickDragTuttorial, c.leftStickPlaced);
+        c.leftStickScript = DragItem("leftStick", root, -1.5f, 3f, -5f, -3f, t.enableLeftStickDragTuttorial, c.leftStickPlaced, colliderByScript: true);
+        var leftStickCollider = c.leftStickScript.dragItem.GetComponent<BoxCollider2D>();
+        c.leftStickScript.onStart.On(() => leftStickCollider.enabled = true);
         c.bottomGlueScript = Glue("bottomGlue", root, 6f, 0, 0.5f, -2.5f, t.enableBottomGlueTuttorial, c.stick1GlueApplied);
         c.fullStickPlaceScript = DragItem("fullStick", root, 5f, 1f, 0, -2f, t.enableFullStickDragTuttorial, c.fullStickPlaced);
         c.fullStickPlaceScript.dragItem.Add<Animator>();
