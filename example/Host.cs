@@ -122,7 +122,7 @@ public static class Host
             else if (cam != null)
             {
                 var p = cam.WorldToScreenPoint(go.transform.position);
-                if (p.x < 0 || p.y < 0 || p.x > Screen.width || p.y > Screen.height) continue;
+                if (p.x < 0 || p.y < 0 || p.x > Screen.width || p.y > Screen.height || p.z <= 0) continue;
                 Engine.Print($"  {go.name} at {Math.Round(p.x)} {Math.Round(p.y)}");
             }
         }

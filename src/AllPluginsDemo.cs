@@ -14,6 +14,7 @@ public class AllPluginsDemo : MonoBehaviour {
     public Text _bannerCallbackTxt;
     public Text _interstitialcallbackTxt;
     public Text _IncentiveCallbackTxt;
+    private Coroutine bannerHideCR, interstitialHideCR;
     // Use this for initialization
     void Start ()
     {
@@ -43,16 +44,17 @@ public class AllPluginsDemo : MonoBehaviour {
     {
         _bannerCallbackTxt.gameObject.SetActive(true);
         _bannerCallbackTxt.text = "Banner Ad State " + adState;
-        // Each callback starts its own timer, so a second state that arrives within three seconds
-        // is hidden early by the first timer.
-        StartCoroutine("hideTxtLabelCR",_bannerCallbackTxt);
+        // A new state stops the label's running timer, so it shows for three seconds of its own.
+        if (bannerHideCR != null) StopCoroutine(bannerHideCR);
+        bannerHideCR = StartCoroutine("hideTxtLabelCR",_bannerCallbackTxt);
     }
 
     private void GVAdsManager_onInterstitialCallback(string adState, string adTag)
     {
         _interstitialcallbackTxt.gameObject.SetActive(true);
         _interstitialcallbackTxt.text = "Interstitial Ad State " + adState;
-        StartCoroutine("hideTxtLabelCR",_interstitialcallbackTxt);
+        if (interstitialHideCR != null) StopCoroutine(interstitialHideCR);
+        interstitialHideCR = StartCoroutine("hideTxtLabelCR",_interstitialcallbackTxt);
     }
 
     // Update is called once per frame

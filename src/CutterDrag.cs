@@ -84,7 +84,7 @@ using System;
 			if (!isTaskCompleted) {
 				if (canDragItem) {
 					Vector3 objPos = Camera.main.ScreenToWorldPoint (Input.mousePosition);
-					transform.position = new Vector3 (objPos.x, objPos.y, gameObject.transform.localPosition.z - 2);
+					transform.position = new Vector3 (objPos.x, objPos.y, initPos.z - 2);
 				}
 			}
 		}
@@ -135,7 +135,7 @@ using System;
 			yield return new WaitForSeconds (2);
 			canPlaySound = false;
 			gameObject.GetComponent<Animator>().enabled = false;
-			TweenPosition.Begin (gameObject,  0.3f, initPos, true);
+			TweenPosition.Begin (gameObject,  0.3f, initPos, false);
 			TweenScale.Begin (gameObject, 0.3f, initScale);
 			TweenRotation.Begin (gameObject, 0.3f, initRotation);
 			yield return new WaitForSeconds (0.3f);

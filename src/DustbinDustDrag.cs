@@ -55,7 +55,8 @@ public class DustbinDustDrag : MonoBehaviour {
             StartCoroutine(dropDustInDustbin());
             Destroy(gameObject.GetComponent<BoxCollider2D>());
             Destroy(gameObject.GetComponent<Rigidbody2D>());
-            Destroy(targetPosObj.GetComponent<BoxCollider2D>());
+            if (System.Array.FindAll(dustbinScript.dirts, dirt => dirt.activeSelf).Length == 1)
+                Destroy(targetPosObj.GetComponent<BoxCollider2D>());
         } else {
             if (canDragItem) {
                 TweenPosition.Begin(gameObject, 0.1f, initPos);

@@ -52,7 +52,7 @@ public class GunDrag : MonoBehaviour
         if (canDragItem)
         {
             Vector3 mousePos2D = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-            transform.position = new Vector3(mousePos2D.x, mousePos2D.y, gameObject.transform.localPosition.z - 2);
+            transform.position = new Vector3(mousePos2D.x, mousePos2D.y, initPos.z - 2);
         }
     }
 

@@ -26,12 +26,13 @@ public class ScrewToolCollide : MonoBehaviour
             if (fixValue(initPos.y, 4) == fixValue(twToPos.y, 4))
             {
                 taskComplete(collidedObj);
+                collidedObj = null;
             }
         }
     }
     float fixValue(float num, int digits)    //round upto 4 values
     {
-        string tmp = num.ToString();
+        string tmp = num.ToString("F6");
         char[] subChar = tmp.ToCharArray(0, Mathf.Min(digits, tmp.Length));
         tmp = string.Empty;
         for (int i = 0; i < subChar.Length; i++)

@@ -34,6 +34,7 @@ public class SolderHoleDrag : MonoBehaviour
     // to reset holedraging values
     private bool isResetValueFunCall = false;
     private bool isRunningAnim = false;
+    private int holeAnimRun = 0;
     private Vector3 twFrom = Vector3.zero;
     // To controll initializing
     private FProgressBar.ProgressBarController progressBarScript;
@@ -85,16 +86,17 @@ public class SolderHoleDrag : MonoBehaviour
         {
             //Following the mouse movement
             Vector3 worldPos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-            transform.position = new Vector3(worldPos.x, worldPos.y, gameObject.transform.localPosition.z - 2);
+            transform.position = new Vector3(worldPos.x, worldPos.y, initPos.z - 2);
         }
     }
 
     IEnumerator holeAnim()          //playing hole anim
     {
-        while (isRunningAnim)
+        int run = ++holeAnimRun;
+        while (isRunningAnim && run == holeAnimRun)
         {
             yield return new WaitForSeconds(0.2f);
-            if (collidedObj != null && !collidedObj.GetComponent<SolderHoleInfo>().status)
+            if (run == holeAnimRun && collidedObj != null && !collidedObj.GetComponent<SolderHoleInfo>().status)
             {
                 Vector3 tmpPos = collidedObj.GetComponent<SolderHoleInfo>().hole.transform.localScale;
                 float increase = collidedObj.GetComponent<SolderHoleInfo>().increaseRate;

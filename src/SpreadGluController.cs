@@ -61,13 +61,14 @@ public class DragCollider : MonoBehaviour
 
     void doFunctionality()
     {
+        bool wasFull = spreadGluScript.progressBarScript.getValue() >= 1;
         spreadGluScript.progressBarScript.increaseValue(spreadGluScript.increaseScale);
         if (spreadGluScript.progressBarScript.getValue() >= 0.3f)
         {
             spreadGluScript.hand.SetActive(false);
             spreadGluScript.targetPosObj.transform.localScale = new Vector3(spreadGluScript.targetPosObj.transform.localScale.x, spreadGluScript.progressBarScript.getValue(), spreadGluScript.targetPosObj.transform.localScale.z);
         }
-        if (spreadGluScript.progressBarScript.getValue() >= 1)
+        if (!wasFull && spreadGluScript.progressBarScript.getValue() >= 1)
         {
             spreadGluScript.taskComplete();
         }

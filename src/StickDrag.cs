@@ -62,7 +62,7 @@ using System;
 				Vector3 objPos = Camera.main.ScreenToWorldPoint (Input.mousePosition);
 
 				if (!usePosition) {
-					transform.position = new Vector3 (objPos.x, objPos.y, gameObject.transform.localPosition.z - 2);
+					transform.position = new Vector3 (objPos.x, objPos.y, initPos.z - 2);
 				} else {
 					transform.position = new Vector3 (objPos.x, objPos.y, gameObject.transform.position.z);
 				}

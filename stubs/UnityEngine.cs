@@ -177,6 +177,8 @@ namespace UnityEngine
             return StartCoroutine((IEnumerator)m.Invoke(this, new[] { value }));
         }
 
+        public void StopCoroutine(Coroutine routine) => routine.done = true;
+
         public void StopAllCoroutines()
         {
             foreach (var c in Engine.coroutines) if (c.owner == (object)this) c.done = true;

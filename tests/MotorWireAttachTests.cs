@@ -30,6 +30,7 @@ release
 wait 3
 press redIron
 move 700 300
+look
 release
 wait 0.5
 look
@@ -45,7 +46,8 @@ tap Back");
         var steps = Play.Steps(output);
         Assert.Contains("greenWire at 317 445", steps[6]);
         Assert.Contains("[sound] LoopEffects plays burning", steps[15]);
-        Assert.Contains("redIron at 1087 130", steps[27]);
+        Assert.Contains("redIron at 700 300", steps[25]);
+        Assert.Contains("redIron at 1087 130", steps[28]);
         Assert.Contains("[ads] interstitial shown", Play.After(output, "wait 3"));
         Assert.Contains("[analytics] Flurry event StickCut4Box-Scene-Load", output);
         Assert.Equal(2, PlayerPrefs.GetInt("GameState"));
