@@ -40,8 +40,8 @@ public class DustbinDustDrag : MonoBehaviour {
 
     void OnMouseDrag() {
         if (canDragItem) {
-            Vector3 vector3 = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-            transform.position = new Vector3(vector3.x, vector3.y, initParentPos.z - 0.1f);
+            Vector3 worldPos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+            transform.position = new Vector3(worldPos.x, worldPos.y, initParentPos.z - 0.1f);
         }
     }
 
