@@ -92,13 +92,7 @@ public class CutBWCutterController : MonoBehaviour
 
 	public void setProgressBarValue()
 	{
-		float tmpDivide = remainingLineBlocks () * 1f;
-		tmpDivide = tmpDivide / (totalLineBlocks * 1f);
-
-		float tmpMinus = 1f * 1f;
-		tmpMinus = tmpMinus - tmpDivide;
-
-		progressBarScript.setValue (tmpMinus);
+		progressBarScript.setValue (1f - remainingLineBlocks () / (float)totalLineBlocks);
 	}
 
 
