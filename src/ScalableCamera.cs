@@ -12,15 +12,15 @@ public class ScalableCamera : MonoBehaviour {
 		float designedHeight = 750;
 		int pixelPerUnit = 35;
 		float designedAspectRatio = designedWidth / designedHeight;
-		float currentAspectRatio = (float)Screen.width / (float)Screen.height;
+		float currentAspectRatio = (float)Screen.width / Screen.height;
 
 		// At 1334:750 or wider, the size is 750/4/35 ≈ 5.36. On a 4:3 screen, 1.779/1.333 ≈ 1.33,
 		// which gives about 7.15.
 		if (currentAspectRatio >= designedAspectRatio) {
 			Camera.main.orthographicSize = designedHeight / 4f / pixelPerUnit;
 		} else {
-			float orthoSize = designedAspectRatio / currentAspectRatio;
-			Camera.main.orthographicSize = designedHeight / 4f / pixelPerUnit * orthoSize;
+			float aspectScale = designedAspectRatio / currentAspectRatio;
+			Camera.main.orthographicSize = designedHeight / 4f / pixelPerUnit * aspectScale;
 
 		}
 	}
